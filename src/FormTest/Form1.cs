@@ -215,5 +215,112 @@ namespace FormTest
 		{
 			NumericFormat = cmbNumericFormat.Text;
 		}
+
+		unsafe private void MyErrorHandler(void* ExprPartHandle)
+		{
+			MessageBox.Show(uc.ErrorMessage(uc.ErrorNumber()) + "\nSymbol: " + uc.ErrorSymbol() + "\nLocation: " + uc.ErrorLocation(), "Error");
+		}
+
+		unsafe private void MyNumericFormat(void* ExprPartHandle)
+		{
+			uCalc.Callback cb = new uCalc.Callback(ExprPartHandle);
+			cb.ReturnStr(string.Format(NumericFormat, cb.Arg(1)));
+		}
+
+		unsafe private void MyArea(void* ExprPartHandle)
+		{
+			uCalc.Callback cb = new uCalc.Callback(ExprPartHandle);
+			if (cb.Arg(1) < 0 || cb.Arg(2) < 0)
+				cb.ErrorRaiseMessage("MyArea: the sides of a rectangle cannot be negative");
+			else
+				cb.Return(cb.Arg(1) * cb.Arg(2));
+		}
+
+		unsafe private void MyLeft(void* ExprPartHandle)
+		{
+			uCalc.Callback cb = new uCalc.Callback(ExprPartHandle);
+			string text = cb.ArgStr(1);
+			cb.ReturnStr(text.Substring(0, Math.Min((int)cb.Arg(2), text.Length)));
+		}
+
+		unsafe private void MyMsgBox(void* ExprPartHandle)
+		{
+			uCalc.Callback cb = new uCalc.Callback(ExprPartHandle);
+			cb.Return((double)MessageBox.Show(cb.ArgStr(1), cb.ArgStr(3), (MessageBoxButtons)cb.Arg(2)));
+		}
+
+		unsafe private void MyAverage(void* ExprPartHandle)
+		{
+			uCalc.Callback cb = new uCalc.Callback(ExprPartHandle);
+			double total = 0;
+			for (int i = 1; i <= cb.ArgCount(); i++)
+				total += cb.Arg(i);
+			cb.Return(total / cb.ArgCount());
+		}
+
+		unsafe private void MyIIF_Numeric(void* ExprPartHandle)
+		{
+			uCalc.Callback cb = new uCalc.Callback(ExprPartHandle);
+			uCalc.ParsedExpr branch = null;
+			cb.ArgExpr(ref branch, cb.Arg(1) != 0 ? 2 : 3);
+			cb.Return(branch.Evaluate());
+		}
+
+		unsafe private void MyIIF_String(void* ExprPartHandle)
+		{
+			uCalc.Callback cb = new uCalc.Callback(ExprPartHandle);
+			uCalc.ParsedExpr branch = null;
+			cb.ArgExpr(ref branch, cb.Arg(1) != 0 ? 2 : 3);
+			cb.ReturnStr(branch.EvaluateStr());
+		}
+
+		unsafe private void ucSum(void* ExprPartHandle)
+		{
+			uCalc.Callback cb = new uCalc.Callback(ExprPartHandle);
+			uCalc.ParsedExpr expr = null;
+			uCalc.Item var = null;
+			double total = 0;
+			cb.ArgExpr(ref expr, 1);
+			cb.ArgObj(ref var, 5);
+			for (double loopIndex = cb.Arg(2); loopIndex <= cb.Arg(3); loopIndex += cb.Arg(4))
+			{
+				var.SetVariableValue(loopIndex);
+				total += expr.Evaluate();
+			}
+			cb.Return(total);
+		}
+
+		unsafe private void ucSolve(void* ExprPartHandle)
+		{
+			uCalc.Callback cb = new uCalc.Callback(ExprPartHandle);
+			uCalc.ParsedExpr expr = null;
+			uCalc.Item var = null;
+			double a = cb.Arg(2), b = cb.Arg(3);
+			cb.ArgExpr(ref expr, 1);
+			cb.ArgObj(ref var, 4);
+			Func<double, bool> positive = value => { var.SetVariableValue(value); return expr.Evaluate() > 0; };
+			// Where both ends have the same sign, the interval is cut into ever more parts until
+			// one of them has a change of sign, which bisection then narrows down.
+			for (int parts = 1; parts <= 1 << 16; parts *= 2)
+			{
+				for (int i = 0; i < parts; i++)
+				{
+					double lo = a + (b - a) * i / parts, hi = a + (b - a) * (i + 1) / parts;
+					bool loPositive = positive(lo);
+					if (loPositive == positive(hi))
+						continue;
+					for (double mid = (lo + hi) / 2; mid > lo && mid < hi; mid = (lo + hi) / 2)
+					{
+						if (positive(mid) == loPositive)
+							lo = mid;
+						else
+							hi = mid;
+					}
+					cb.Return(loPositive ? hi : lo);
+					return;
+				}
+			}
+			cb.ErrorRaiseMessage("Solve: no change of sign found between " + a + " and " + b);
+		}
 	}
 }

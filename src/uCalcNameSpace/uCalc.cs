@@ -84,14 +84,14 @@ namespace uCalcNameSpace {
 		private static extern unsafe void ReleaseItem_(void* ItemHandle);
 
 		/// <summary>
-		/// AnsiBStr is used for string parameters throughout, so the native side receives a
-		/// length-prefixed ANSI string.
+		/// LPStr is used for string parameters throughout, so the native side receives a
+		/// null-terminated ANSI string.
 		/// </summary>
 		[DllImport("uCalc32.dll",
 			   CallingConvention = CallingConvention.Cdecl,
 			   CharSet = CharSet.Ansi,
 			   EntryPoint = "Rename")]
-		private static extern unsafe void Rename_(void* ItemHandle, [In, Out, MarshalAs(UnmanagedType.AnsiBStr)] string NewName);
+		private static extern unsafe void Rename_(void* ItemHandle, [In, Out, MarshalAs(UnmanagedType.LPStr)] string NewName);
 
 		[DllImport("uCalc32.dll",
 			   CallingConvention = CallingConvention.Cdecl,
@@ -109,7 +109,7 @@ namespace uCalcNameSpace {
 			   CallingConvention = CallingConvention.Cdecl,
 			   CharSet = CharSet.Ansi,
 			   EntryPoint = "SetVariableValueAny")]
-		private static extern unsafe void SetVariableValueAny_(void* ItemHandle, [In, Out, MarshalAs(UnmanagedType.AnsiBStr)] string Value);
+		private static extern unsafe void SetVariableValueAny_(void* ItemHandle, [In, Out, MarshalAs(UnmanagedType.LPStr)] string Value);
 
 		[DllImport("uCalc32.dll",
 			   CallingConvention = CallingConvention.Cdecl,
@@ -151,7 +151,7 @@ namespace uCalcNameSpace {
 			   CallingConvention = CallingConvention.Cdecl,
 			   CharSet = CharSet.Ansi,
 			   EntryPoint = "SetVariableValueStr")]
-		private static extern unsafe void SetVariableValueStr_(void* ItemHandle, [In, Out, MarshalAs(UnmanagedType.AnsiBStr)] string Value);
+		private static extern unsafe void SetVariableValueStr_(void* ItemHandle, [In, Out, MarshalAs(UnmanagedType.LPStr)] string Value);
 
 		[DllImport("uCalc32.dll",
 			   CallingConvention = CallingConvention.Cdecl,
@@ -307,7 +307,7 @@ namespace uCalcNameSpace {
 			   CallingConvention = CallingConvention.Cdecl,
 			   CharSet = CharSet.Ansi,
 			   EntryPoint = "ReturnStr")]
-		private static extern unsafe void ReturnStr_(void* ExprPartHandle, [In, Out, MarshalAs(UnmanagedType.AnsiBStr)] string Value);
+		private static extern unsafe void ReturnStr_(void* ExprPartHandle, [In, Out, MarshalAs(UnmanagedType.LPStr)] string Value);
 
 		[DllImport("uCalc32.dll",
 			   CallingConvention = CallingConvention.Cdecl,
@@ -319,7 +319,7 @@ namespace uCalcNameSpace {
 			   CallingConvention = CallingConvention.Cdecl,
 			   CharSet = CharSet.Ansi,
 			   EntryPoint = "ErrorRaiseMessage")]
-		private static extern unsafe Int32 ErrorRaiseMessage_(void* ExprPartHandle, [In, Out, MarshalAs(UnmanagedType.AnsiBStr)] string ErrMessage);
+		private static extern unsafe Int32 ErrorRaiseMessage_(void* ExprPartHandle, [In, Out, MarshalAs(UnmanagedType.LPStr)] string ErrMessage);
 
 		[DllImport("uCalc32.dll",
 			   CallingConvention = CallingConvention.Cdecl,
@@ -343,7 +343,7 @@ namespace uCalcNameSpace {
 			   CallingConvention = CallingConvention.Cdecl,
 			   CharSet = CharSet.Ansi,
 			   EntryPoint = "AllocScalar")]
-		private static extern unsafe void* AllocScalar_(void* DataTypeHandle, [In, Out, MarshalAs(UnmanagedType.AnsiBStr)] string Value);
+		private static extern unsafe void* AllocScalar_(void* DataTypeHandle, [In, Out, MarshalAs(UnmanagedType.LPStr)] string Value);
 
 		[DllImport("uCalc32.dll",
 			   CallingConvention = CallingConvention.Cdecl,
@@ -415,7 +415,7 @@ namespace uCalcNameSpace {
 			   CallingConvention = CallingConvention.Cdecl,
 			   CharSet = CharSet.Ansi,
 			   EntryPoint = "ToString_Overload_DataType_ByStr")]
-		private static extern unsafe IntPtr ToString_Overload_DataType_ByStr_(void* DataTypeHandle, [In, Out, MarshalAs(UnmanagedType.AnsiBStr)] string Value);
+		private static extern unsafe IntPtr ToString_Overload_DataType_ByStr_(void* DataTypeHandle, [In, Out, MarshalAs(UnmanagedType.LPStr)] string Value);
 
 		[DllImport("uCalc32.dll",
 			   CallingConvention = CallingConvention.Cdecl,
@@ -463,31 +463,31 @@ namespace uCalcNameSpace {
 			   CallingConvention = CallingConvention.Cdecl,
 			   CharSet = CharSet.Ansi,
 			   EntryPoint = "ErrorSetExpression")]
-		private static extern unsafe void ErrorSetExpression_(void* uCalcHandle, [In, Out, MarshalAs(UnmanagedType.AnsiBStr)] string Expression);
+		private static extern unsafe void ErrorSetExpression_(void* uCalcHandle, [In, Out, MarshalAs(UnmanagedType.LPStr)] string Expression);
 
 		[DllImport("uCalc32.dll",
 			   CallingConvention = CallingConvention.Cdecl,
 			   CharSet = CharSet.Ansi,
 			   EntryPoint = "Eval")]
-		private static extern unsafe double Eval_(void* uCalcHandle, [In, Out, MarshalAs(UnmanagedType.AnsiBStr)] string Expression);
+		private static extern unsafe double Eval_(void* uCalcHandle, [In, Out, MarshalAs(UnmanagedType.LPStr)] string Expression);
 
 		[DllImport("uCalc32.dll",
 			   CallingConvention = CallingConvention.Cdecl,
 			   CharSet = CharSet.Ansi,
 			   EntryPoint = "EvalStr")]
-		private static extern unsafe IntPtr EvalStr_(void* uCalcHandle, [In, Out, MarshalAs(UnmanagedType.AnsiBStr)] string Expression);
+		private static extern unsafe IntPtr EvalStr_(void* uCalcHandle, [In, Out, MarshalAs(UnmanagedType.LPStr)] string Expression);
 
 		[DllImport("uCalc32.dll",
 			   CallingConvention = CallingConvention.Cdecl,
 			   CharSet = CharSet.Ansi,
 			   EntryPoint = "Expand")]
-		private static extern unsafe IntPtr Expand_(void* uCalcHandle, [In, Out, MarshalAs(UnmanagedType.AnsiBStr)] string Expression);
+		private static extern unsafe IntPtr Expand_(void* uCalcHandle, [In, Out, MarshalAs(UnmanagedType.LPStr)] string Expression);
 
 		[DllImport("uCalc32.dll",
 			   CallingConvention = CallingConvention.Cdecl,
 			   CharSet = CharSet.Ansi,
 			   EntryPoint = "ExpandSteps")]
-		private static extern unsafe IntPtr ExpandSteps_(void* uCalcHandle, [In, Out, MarshalAs(UnmanagedType.AnsiBStr)] string Expression, [In, Out, MarshalAs(UnmanagedType.AnsiBStr)] string Separator);
+		private static extern unsafe IntPtr ExpandSteps_(void* uCalcHandle, [In, Out, MarshalAs(UnmanagedType.LPStr)] string Expression, [In, Out, MarshalAs(UnmanagedType.LPStr)] string Separator);
 
 		[DllImport("uCalc32.dll",
 			   CallingConvention = CallingConvention.Cdecl,
@@ -562,7 +562,7 @@ namespace uCalcNameSpace {
 			   CallingConvention = CallingConvention.Cdecl,
 			   CharSet = CharSet.Ansi,
 			   EntryPoint = "Precedence_Overload_uCalc")]
-		private static extern unsafe Int32 Precedence_Overload_uCalc_(void* uCalcHandle, [In, Out, MarshalAs(UnmanagedType.AnsiBStr)] string Operator1, [In, Out, MarshalAs(UnmanagedType.AnsiBStr)] string Operator2);
+		private static extern unsafe Int32 Precedence_Overload_uCalc_(void* uCalcHandle, [In, Out, MarshalAs(UnmanagedType.LPStr)] string Operator1, [In, Out, MarshalAs(UnmanagedType.LPStr)] string Operator2);
 
 		[DllImport("uCalc32.dll",
 			   CallingConvention = CallingConvention.Cdecl,
@@ -586,7 +586,7 @@ namespace uCalcNameSpace {
 			   CallingConvention = CallingConvention.Cdecl,
 			   CharSet = CharSet.Ansi,
 			   EntryPoint = "ValueAt")]
-		private static extern unsafe IntPtr ValueAt_(void* uCalcHandle, void* ValuePtr, [In, Out, MarshalAs(UnmanagedType.AnsiBStr)] string DataType);
+		private static extern unsafe IntPtr ValueAt_(void* uCalcHandle, void* ValuePtr, [In, Out, MarshalAs(UnmanagedType.LPStr)] string DataType);
 
 		[DllImport("uCalc32.dll",
 			   CallingConvention = CallingConvention.Cdecl,
@@ -1525,7 +1525,7 @@ namespace uCalcNameSpace {
 				ReturnPtr_((void*)(ExprPartHandle), Value);
 			}
 			/// <summary>
-			/// Value is marshalled as an ANSI BSTR, like every string parameter in these imports.
+			/// Value is marshalled as a null-terminated ANSI string, like every string parameter in these imports.
 			/// </summary>
 			public unsafe void ReturnStr(string Value)
 			{
