@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -19,6 +18,7 @@ namespace FormTest.Tests
 	{
 		public static readonly List<string> Boxes = new List<string>();
 		public static DialogResult Answer = DialogResult.OK;
+		public static int BoxesAtStart;
 		static Form1 form;
 
 		static Form1 Start()
@@ -42,7 +42,7 @@ namespace FormTest.Tests
 					}
 				};
 				timer.Start();
-				window.Shown += (s, e) => { form = window; shown.Set(); };
+				window.Shown += (s, e) => { BoxesAtStart = Boxes.Count; form = window; shown.Set(); };
 				Application.Run(window);
 			});
 			thread.IsBackground = true;
@@ -79,7 +79,7 @@ namespace FormTest.Tests
 		public void WindowOpensWithLoadRunThrough()
 		{
 			Window.Run(f => 0);
-			Assert.Empty(Window.Boxes);
+			Assert.Equal(0, Window.BoxesAtStart);
 			Assert.Equal(17, Window.Run(f => f.Controls.Count));
 			Assert.Equal(new[] { false, false, false, true, true }, Window.Run(f => new[] { 0, 1, 2, 3, 4 }.Select(i => f.chkFPU.GetItemChecked(i)).ToArray()));
 		}
