@@ -121,7 +121,7 @@ struct Rule : Item { std::vector<El> pat; std::string rep; };
 enum { N_NUM, N_VAR, N_NEG, N_BIN, N_SEQ, N_IIF, N_LOCAL, N_CALL };
 struct Node { int k, t = NUM, pos = 0; Val v; std::string op, sym; Var* var = nullptr; Func* f = nullptr; std::vector<Node*> a; };
 
-struct Expr { Engine* e; Node* root = nullptr; Pool pool; std::string text, buf; };
+struct Expr { Engine* e; Node* root = nullptr; Pool pool; std::string buf; };
 
 // The context a callback receives: its arguments, and what it hands back.
 struct Ctx {
@@ -757,7 +757,7 @@ EXPORT const char* EvalStr(Engine* e, const char* s) {
 
 EXPORT void* Parse(Engine* e, const char* s, const char*) {
 	Expr* x = new Expr{ e };
-	x->text = e->errExpr = s;
+	e->errExpr = s;
 	e->guard([&] { x->root = e->parse(tokenize(s), x->pool, {}); });
 	return x;
 }
