@@ -13,6 +13,7 @@
 #include <functional>
 #include <map>
 #include <memory>
+#include <regex>
 #include <string>
 #include <vector>
 
@@ -27,10 +28,10 @@ static Val str(const std::string& s) { Val v; v.t = STR; v.s = s; return v; }
 
 // Error numbers; the five floating-point ones follow the order of the exception mask bits.
 enum { E_INTERNAL = 1, E_SYNTAX, E_UNDEFINED, E_MISMATCH, E_ARGS, E_INVALID, E_DIV0, E_OVERFLOW, E_UNDERFLOW,
-	E_INEXACT, E_RAISED, E_LIMIT, E_COUNT };
+	E_INEXACT, E_RAISED, E_COUNT };
 static const char* messages[E_COUNT] = { "", "Internal error", "Syntax error", "Undefined identifier", "Type mismatch",
 	"Wrong number of arguments", "Invalid operation", "Division by zero", "Overflow", "Underflow", "Precision loss",
-	"Error raised by a function", "Not supported by the stand-in engine" };
+	"Error raised by a function" };
 struct Err { int num; std::string msg, sym; int loc; };
 [[noreturn]] static void fail(int n, const std::string& sym, int loc) { throw Err{ n, messages[n], sym, loc }; }
 
@@ -88,10 +89,13 @@ static std::vector<Tok> tokenize(const std::string& s, int base = 0) {
 	return v;
 }
 
-static double number(const std::string& r) {
-	if (r[0] != '#') return strtod(r.c_str(), nullptr);
-	double base = tolower(r[1]) == 'h' ? 16 : 2, v = 0, scale = 0;
-	for (size_t i = 2; i < r.size(); i++) {
+// A literal's value, or with a base, the value of the digits that r writes in it.
+static double number(const std::string& r, double base = 0) {
+	if (!base && r[0] != '#') return strtod(r.c_str(), nullptr);
+	size_t i = base ? 0 : 2;
+	double v = 0, scale = 0;
+	if (!base) base = tolower(r[1]) == 'h' ? 16 : 2;
+	for (; i < r.size(); i++) {
 		if (r[i] == '.') { scale = 1 / base; continue; }
 		double d = isdigit((unsigned char)r[i]) ? r[i] - '0' : tolower(r[i]) - 'a' + 10;
 		if (scale) { v += d * scale; scale /= base; } else v = v * base + d;
@@ -114,8 +118,8 @@ struct Pool { std::vector<std::unique_ptr<Node>> nodes; std::vector<std::unique_
 enum { BYVAL, BYEXPR, BYHANDLE };
 struct Param { int mode = BYVAL, type = NUM; Node* def = nullptr; Var* var = nullptr; };
 struct Func : Item { std::vector<Param> ps; bool variadic = false; int type = NUM, level = 0; Node* body = nullptr; Pool pool; };
-// A syntax rule's pattern: a literal token, a {capture} or an optional [group].
-struct El { int k; Tok lit; std::string name, def; bool hasDef = false; std::vector<El> kids; };
+// A syntax rule's pattern: a literal token, a {capture}, an optional [group], a {'text'} or a {name:'regex'}.
+struct El { int k; Tok lit; std::string name, def; bool hasDef = false; std::vector<El> kids; std::regex re; };
 struct Rule : Item { std::vector<El> pat; std::string rep; };
 
 enum { N_NUM, N_VAR, N_NEG, N_BIN, N_SEQ, N_IIF, N_LOCAL, N_CALL };
@@ -225,6 +229,7 @@ struct Engine {
 		Val a = eval(n->a[0]), b = n->a.size() > 1 ? eval(n->a[1]) : Val();
 		const std::string& o = n->op;
 		if (o == "asc") return num(a.s.empty() ? 0 : (unsigned char)a.s[0]);
+		if (o == "baseconvert") return num(number(a.s, b.n));
 		if (o == "+" && a.t == STR) return str(a.s + b.s);
 		if (o == "=" || o == "==" || o == "<>" || o == "<" || o == ">" || o == "<=" || o == ">=") {
 			int c = a.t == STR ? (a.s < b.s ? -1 : a.s > b.s) : (a.n < b.n ? -1 : a.n > b.n ? 1 : a.n == b.n ? 0 : 2);
@@ -281,8 +286,26 @@ struct Engine {
 			defaults(el.kids, c);
 		}
 	}
-	// Backtracking match of els[ei..] against t[ti..]; shorter captures are tried first.
-	static bool match(const std::vector<El>& els, size_t ei, const std::vector<Tok>& t, size_t ti, Caps& c, const Then& then) {
+	// Splits the token in which the first n characters typed from t[ti] on end, so that they end with
+	// a token; gives the index of the token after them.
+	static size_t cut(std::vector<Tok>& t, size_t ti, size_t n) {
+		size_t j = ti;
+		for (size_t at = 0; j + 1 < t.size(); j++) {
+			at += j > ti && t[j].sp;
+			if (n <= at) break;
+			if (n - at < t[j].raw.size()) {
+				std::vector<Tok> rest = tokenize(t[j].raw.substr(n - at), t[j].pos + (int)(n - at));
+				t[j].raw.resize(n - at);
+				t.insert(t.begin() + j + 1, rest.begin(), rest.end() - 1);
+				return j + 1;
+			}
+			at += t[j].raw.size();
+		}
+		return j;
+	}
+	// Backtracking match of els[ei..] against t[ti..]; shorter captures are tried first. A {'text'} or
+	// {name:'regex'} splits the token it ends in; the split is undone where the rest does not match.
+	static bool match(const std::vector<El>& els, size_t ei, std::vector<Tok>& t, size_t ti, Caps& c, const Then& then) {
 		if (ei == els.size()) return then(ti, c);
 		const El& el = els[ei];
 		if (el.k == 0) return ti < t.size() && same(t[ti], el.lit) && match(els, ei + 1, t, ti + 1, c, then);
@@ -301,6 +324,19 @@ struct Engine {
 				if (match(els, ei + 1, t, j + 1, c, then)) return true;
 				c.erase(el.name);
 			}
+			return false;
+		}
+		if (el.k > 2) {
+			std::string s = join(t, ti, t.size() - 1);
+			std::smatch m;
+			if (el.k == 3 ? s.compare(0, el.def.size(), el.def) != 0 : !std::regex_search(s, m, el.re, std::regex_constants::match_continuous))
+				return false;
+			size_t n = el.k == 3 ? el.def.size() : m.length(0);
+			std::vector<Tok> saved = t;
+			if (el.k == 4) c[el.name] = s.substr(0, n);
+			if (match(els, ei + 1, t, cut(t, ti, n), c, then)) return true;
+			t = saved;
+			c.erase(el.name);
 			return false;
 		}
 		Caps saved = c;
@@ -326,7 +362,8 @@ struct Engine {
 		}
 		return o;
 	}
-	// Rewrites until no rule fits, the newest rule first.
+	// Rewrites until no rule fits, the newest rule first; each ~Eval(expr) in a replacement, the last
+	// first, gives way to the value of expr.
 	void rewrite(std::vector<Tok>& t) {
 		for (bool again = true; again;) {
 			again = false;
@@ -335,7 +372,15 @@ struct Engine {
 					Caps c;
 					size_t end = 0;
 					if (!match((*r)->pat, 0, t, s, c, [&](size_t e, Caps&) { end = e; return true; })) continue;
-					std::vector<Tok> rep = tokenize(expand((*r)->rep, c));
+					std::string repl = expand((*r)->rep, c);
+					for (size_t at; (at = lower(repl).rfind("~eval(")) != std::string::npos;) {
+						size_t j = at + 5;
+						for (int d = 0; j < repl.size(); j++) if (repl[j] == '(') d++; else if (repl[j] == ')' && --d == 0) break;
+						Pool pool;
+						Val v = eval(parse(tokenize(repl.substr(at + 6, j - at - 6)), pool, {}));
+						repl.replace(at, j + 1 - at, v.t == STR ? "\"" + v.s + "\"" : fmt(v.n));
+					}
+					std::vector<Tok> rep = tokenize(repl);
 					rep.pop_back();
 					for (Tok& x : rep) x.pos = t[s].pos;
 					if (!rep.empty()) rep[0].sp = t[s].sp;
@@ -356,9 +401,18 @@ struct Engine {
 				if (t[i].k == T_END) fail(E_SYNTAX, "[", t[i].pos);
 			} else if (is(t[i], "{")) {
 				el.k = 1;
-				if (t[++i].k != T_ID || !(is(t[i + 1], "}") || is(t[i + 1], "="))) fail(E_LIMIT, t[i].raw, t[i].pos);
-				el.name = lower(t[i++].raw);
-				if (is(t[i], "=")) {
+				if (t[++i].k == T_STR) {
+					el.k = 3;
+					el.def = t[i].raw.substr(1, t[i].raw.size() - 2);
+					i++;
+				} else if (t[i].k != T_ID) fail(E_SYNTAX, t[i].raw, t[i].pos);
+				else el.name = lower(t[i++].raw);
+				if (el.k == 1 && is(t[i], ":") && t[i + 1].k == T_STR) {
+					el.k = 4;
+					const std::string& r = t[++i].raw;
+					try { el.re = std::regex(r.substr(1, r.size() - 2)); } catch (std::regex_error&) { fail(E_SYNTAX, r, t[i].pos); }
+					i++;
+				} else if (el.k == 1 && is(t[i], "=")) {
 					size_t a = ++i;
 					while (t[i].k != T_END && !is(t[i], "}")) i++;
 					el.def = join(t, a, i);
@@ -374,7 +428,6 @@ struct Engine {
 		size_t at = d.find("::=");
 		if (at == std::string::npos) fail(E_SYNTAX, d, base);
 		std::string rep = trim(d.substr(at + 3));
-		if (rep.find("~Eval") != std::string::npos) fail(E_LIMIT, "~Eval", base + (int)d.find("~Eval"));
 		std::vector<Tok> t = tokenize(d.substr(0, at), base);
 		size_t i = 0;
 		Rule* r = own(new Rule, "");
@@ -542,15 +595,15 @@ struct Parser {
 			for (Func* f : fs->second) if (fits(f, a, true)) bad(E_MISMATCH, o);
 			bad(E_ARGS, o);
 		}
-		static const std::string builtins = " sin cos tan atan sqrt abs exp log asc iif ";
+		static const std::string builtins = " sin cos tan atan sqrt abs exp log asc iif baseconvert ";
 		if (builtins.find(" " + name + " ") == std::string::npos) bad(E_UNDEFINED, o);
-		bool iif = name == "iif";
-		if (a.size() != (iif ? 3u : 1u)) bad(E_ARGS, o);
+		bool iif = name == "iif", base = name == "baseconvert";
+		if (a.size() != (iif ? 3u : base ? 2u : 1u)) bad(E_ARGS, o);
 		for (Node* x : a) if (!x) bad(E_ARGS, o);
 		Node* n = mk(iif ? N_IIF : N_BIN, o);
 		n->a = a;
 		if (iif && (a[0]->t != NUM || a[1]->t != a[2]->t)) bad(E_MISMATCH, o);
-		if (!iif && a[0]->t != (name == "asc" ? STR : NUM)) bad(E_MISMATCH, o);
+		if (!iif && (a[0]->t != (name == "asc" || base ? STR : NUM) || (base && a[1]->t != NUM))) bad(E_MISMATCH, o);
 		n->t = iif ? a[1]->t : NUM;
 		return n;
 	}

@@ -56,12 +56,14 @@ namespace FormTest.Tests
 			Assert.Equal("Something Else", DefineAndEvaluate("This sentence", "Syntax: This sentence ::= \"Something Else\""));
 			Assert.Equal("6", DefineAndEvaluate("Plus(3)", "Macro: Plus(x) = x + x"));
 			Assert.Equal("8", Window.Evaluate("Plus(1+2) * 2"));
+			Assert.Equal("11", DefineAndEvaluate("&b1011", "Syntax: {'&b'}{Number:'[0-1]+'} ::= BaseConvert('{Number}', 2)"));
+			Assert.Equal("12", Window.Evaluate("&b1011 + 1"));
+			Assert.Equal("3", DefineAndEvaluate("CountArgs(a, b, c)", "Syntax: MySum({x}) ::= {x}", "Syntax: MySum({x}, {y}) ::= ({x} + MySum({y}))", "Syntax: CountArgs({x})      ::= 1", "Syntax: CountArgs({x}, {y}) ::= ~Eval(1 + CountArgs({y}))"));
+			Assert.Equal("3", DefineAndEvaluate("Average(1, 2, 3, 6)", "Syntax: Average({args}) ::= MySum({args}) / CountArgs({args})"));
 		}
 
 		[Theory]
 		[InlineData("Func: f(x) = x^", "Syntax error")]
-		[InlineData("Syntax: CountArgs({x}, {y}) ::= ~Eval(1 + CountArgs({y}))", "Not supported by the stand-in engine")]
-		[InlineData("Syntax: {'&b'}{Number:'[0-1]+'} ::= BaseConvert('{Number}', 2)", "Not supported by the stand-in engine")]
 		[InlineData("Kind: whatever", "Syntax error")]
 		public void DefinitionThatDoesNotParseDefinesNothing(string definition, string message)
 		{
