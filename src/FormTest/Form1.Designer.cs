@@ -88,7 +88,7 @@ namespace FormTest
 			this.chkFPU.Size = new System.Drawing.Size(114, 79);
 			this.chkFPU.TabIndex = 49;
 			this.toolTip1.SetToolTip(this.chkFPU, "After toggling the FPU, try things like 1/0, Sqrt(-5), etc");
-			this.chkFPU.SelectedIndexChanged += new System.EventHandler(this.chkFPU_SelectedIndexChanged);
+			this.chkFPU.ItemCheck += new System.Windows.Forms.ItemCheckEventHandler(this.chkFPU_ItemCheck);
 			// 
 			// btnSummation
 			// 

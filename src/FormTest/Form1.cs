@@ -127,12 +127,12 @@ namespace FormTest
 
 		private void CartesianLineTo(double x, double y)
 		{
-			// The first sample of each plot resets the pen so no line joins the previous curve;
-			// the test depends on the loop starting exactly at -10.
+			// The first sample of each plot puts the pen on its own point, so no line joins the
+			// previous curve or the corner; the test depends on the loop starting exactly at -10.
 			if (x == -10)
 			{
 				OldX = 0;
-				OldY = 0;
+				OldY = (float)(PictureBox1.Size.Height * (2 - y) / 4.0);
 			}
 
 			// Maps x in [-10, 10] to the full width and y in [-2, 2] to the full height, y up:
@@ -177,10 +177,11 @@ namespace FormTest
 			x.Release();
 		}
 
-		private void chkFPU_SelectedIndexChanged(object sender, EventArgs e)
+		private void chkFPU_ItemCheck(object sender, ItemCheckEventArgs e)
 		{
 			// Cases follow the item order in chkFPU; reordering the items needs matching changes
-			// here.
+			// here. A click or the space bar checks the selected item; while Form1_Load sets the
+			// starting checks nothing is selected, so they toggle no mask.
 			switch (chkFPU.SelectedIndex)
 			{
 				case 0:

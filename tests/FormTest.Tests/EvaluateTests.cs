@@ -71,17 +71,20 @@ namespace FormTest.Tests
 			Assert.Equal("1", Window.Evaluate("1/3*3"));
 			try
 			{
-				Window.Run(f => { f.chkFPU.SetItemChecked(0, true); f.chkFPU.SelectedIndex = 0; f.chkFPU.SetItemChecked(1, true); return f.chkFPU.SelectedIndex = 1; });
+				// A click selects the item, then checks it; a second click on it unchecks it again.
+				Window.Run(f => { f.chkFPU.SelectedIndex = 0; f.chkFPU.SetItemChecked(0, true); f.chkFPU.SetItemChecked(0, false); return 0; });
+				Assert.Equal("Invalid operation", Window.Evaluate("Sqrt(-5)"));
+				Window.Run(f => { f.chkFPU.SetItemChecked(0, true); f.chkFPU.SelectedIndex = 1; f.chkFPU.SetItemChecked(1, true); return 0; });
 				Assert.Equal("Infinity", Window.Evaluate("1/0"));
 				Assert.Equal("NaN", Window.Evaluate("Sqrt(-5)"));
 				Assert.Equal("NaN", Window.Evaluate("0/0"));
 				Assert.Empty(Window.Boxes);
-				Window.Run(f => f.chkFPU.SelectedIndex = 4);
+				Window.Run(f => { f.chkFPU.SelectedIndex = 4; f.chkFPU.SetItemChecked(4, false); return 0; });
 				Assert.Equal("Precision loss", Window.Evaluate("1/3"));
 			}
 			finally
 			{
-				Window.Run(f => { f.chkFPU.SelectedIndex = 0; f.chkFPU.SetItemChecked(0, false); f.chkFPU.SelectedIndex = 1; f.chkFPU.SetItemChecked(1, false); return f.chkFPU.SelectedIndex = 4; });
+				Window.Run(f => { f.chkFPU.SelectedIndex = 0; f.chkFPU.SetItemChecked(0, false); f.chkFPU.SelectedIndex = 1; f.chkFPU.SetItemChecked(1, false); f.chkFPU.SelectedIndex = 4; f.chkFPU.SetItemChecked(4, true); return 0; });
 			}
 			Assert.Equal("Division by zero", Window.Evaluate("1/0"));
 		}
