@@ -64,7 +64,7 @@ namespace ModuleSupport
 		/// <summary>
 		/// This field holds the nested exception.
 		/// </summary>
-		private System.Exception la;
+		private System.Exception nestedException;
 
 		protected ModuleLoadExceptionHandlerException(SerializationInfo info, StreamingContext context)
 			: base(info, context)
@@ -86,18 +86,16 @@ namespace ModuleSupport
 		{
 			get
 			{
-				return la;
+				return nestedException;
 			}
 			set
 			{
-				la = value;
+				nestedException = value;
 			}
 		}
 
 		public override string ToString()
 		{
-			string exceptionToString = null;
-
 			string innerExceptionToString = null;
 			if (InnerException != null)
 			{
@@ -120,9 +118,7 @@ namespace ModuleSupport
 
 			// Null message or exception text becomes empty, so the format always gets four
 			// non-null arguments.
-			object[] objArr1 = new object[] { GetType(), ((Message == null) ? string.Empty : Message), ((innerExceptionToString == null) ? string.Empty : innerExceptionToString), ((nestedExceptionToString == null) ? string.Empty : nestedExceptionToString) };
-			exceptionToString = string.Format(formatString, objArr1);
-			return exceptionToString;
+			return string.Format(formatString, GetType(), ((Message == null) ? string.Empty : Message), ((innerExceptionToString == null) ? string.Empty : innerExceptionToString), ((nestedExceptionToString == null) ? string.Empty : nestedExceptionToString));
 		}
 
 		/// <summary>
