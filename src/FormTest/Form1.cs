@@ -97,8 +97,8 @@ namespace FormTest
 
 		private void btnSummation_Click(object sender, EventArgs e)
 		{
-			double loopIndex, s = 0d;
-			Stopwatch s1 = null;
+			double loopIndex, sum = 0d;
+			Stopwatch stopwatch = null;
 			uCalc.ParsedExpr ex = null;
 			uCalc.Item x = null;
 			// Throws on non-numeric text before any parser object is created, so nothing is left
@@ -106,20 +106,20 @@ namespace FormTest
 			double max = Convert.ToDouble(txtSumMax.Text);
 			
 			// Timing includes defining x and parsing, not only the evaluation loop.
-			s1 = Stopwatch.StartNew();
+			stopwatch = Stopwatch.StartNew();
 
 			uc.DefineVariable(ref x, "x");
 			uc.Parse(ref ex, txtSumExpression.Text);
 			for(loopIndex = 1; loopIndex <= max; loopIndex++)
 			{
 				x.SetVariableValue(loopIndex);
-				s = s + ex.Evaluate();
+				sum = sum + ex.Evaluate();
 			}
 
-			s1.Stop();
+			stopwatch.Stop();
 
-			txtSumResult.Text = s.ToString();
-			lblElapsed.Text = "Elapsed Time:  " + Convert.ToString(s1.ElapsedMilliseconds / 1000.0);
+			txtSumResult.Text = sum.ToString();
+			lblElapsed.Text = "Elapsed Time:  " + Convert.ToString(stopwatch.ElapsedMilliseconds / 1000.0);
 
 			ex.Release();
 			x.Release();
@@ -155,12 +155,10 @@ namespace FormTest
 
 		private void btnPlot_Click(object sender, EventArgs e)
 		{
-			uCalcNameSpace.uCalc.ParsedExpr ex = null;
-			uCalcNameSpace.uCalc.Item x = null;
+			uCalc.ParsedExpr ex = null;
+			uCalc.Item x = null;
 
-			Color c = Color.White;
-
-			g.Clear(c);
+			g.Clear(Color.White);
 
 			uc.DefineVariable(ref x, "x");
 			uc.Parse(ref ex, txtPlotExpression.Text);
